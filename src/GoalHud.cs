@@ -26,7 +26,7 @@ public class GoalHud : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		countryNameLabel.text = flag;
+		countryNameLabel.text = countryName;
 		totalGoalsLabel.text = totalGoals;
 		countryFlag.spriteName = flag;
 	}
