@@ -153,7 +153,7 @@ public static class Scenes
 		GameModeManager.mode = GameModeManager.GameMode.TRAINING;
 		Ball ball = makeBall();
 		GameObject own = player("Player", "PlayerTeam1", new Vector3(0, 0, -5));
-		GameObject goalCube = player("goalCube", "goalCube", new Vector3(0, 0, 40));
+		GameObject goalCube = player("goalCube", "goalCube", new Vector3(0, 0, -40));
 		Camera_Script camera = makeCamera(ball);
 		GameObject camera1 = root("Camera1", "Camera1"), camera2 = root("Camera2", "Camera2");
 		GameObject hud = root("HUD");
