@@ -55,7 +55,10 @@ public class HudButtonTests : SceneTest
 		Assert.Equal(0.15f, slider.value, 4);
 		Assert.False(ControllerScript.sprintEnabled);
 
-		for (int frame = 0; frame < 9; frame++) Host.Step(0.5f);
+		for (int frame = 0; frame < 8; frame++) Host.Step(0.5f);
+		buttons.sprintButtonPressed();
+		Host.Step(0.5f);
+		Assert.False(ControllerScript.sprintEnabled);
 		buttons.sprintButtonPressed();
 		Host.Step(0.5f);
 		Assert.Equal(0.9f, slider.value, 4);

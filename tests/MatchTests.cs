@@ -47,22 +47,17 @@ public class MatchTests : SceneTest
 	{
 		Scenes.match();
 		GameObject overlay = Scenes.named("GoalHud");
-		GoalHud.countryName = "Brazil";
-		GoalHud.totalGoals = "2";
-		GoalHud.flag = "BRA";
-		overlay.SetActive(true);
-		Assert.Equal("Brazil", named<UILabel>("CountryName").text);
-		Assert.Equal("2", named<UILabel>("TotalGoals").text);
-		Assert.Equal("BRA", named<UISprite>("CountryFlag").spriteName);
-
-		overlay.SetActive(false);
-		GoalHud.countryName = "Germany";
-		GoalHud.totalGoals = "3";
-		GoalHud.flag = "GER";
-		overlay.SetActive(true);
-		Assert.Equal("Germany", named<UILabel>("CountryName").text);
-		Assert.Equal("3", named<UILabel>("TotalGoals").text);
-		Assert.Equal("GER", named<UISprite>("CountryFlag").spriteName);
+		foreach (string[] goal in new[] { new[] { "Brazil", "2", "BRA" }, new[] { "Germany", "3", "GER" } })
+		{
+			overlay.SetActive(false);
+			GoalHud.countryName = goal[0];
+			GoalHud.totalGoals = goal[1];
+			GoalHud.flag = goal[2];
+			overlay.SetActive(true);
+			Assert.Equal(goal[0], named<UILabel>("CountryName").text);
+			Assert.Equal(goal[1], named<UILabel>("TotalGoals").text);
+			Assert.Equal(goal[2], named<UISprite>("CountryFlag").spriteName);
+		}
 	}
 
 	[Fact]
