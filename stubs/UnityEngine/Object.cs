@@ -40,13 +40,8 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Host.objects)
 			{
-				foreach (Component c in go.components)
-				{
-					if (go.activeInHierarchy && type.IsInstanceOfType(c))
-					{
-						return c;
-					}
-				}
+				Component found = go.activeInHierarchy ? go.components.Find(type.IsInstanceOfType) : null;
+				if (found != null) return found;
 			}
 			return null;
 		}
