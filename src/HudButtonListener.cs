@@ -79,15 +79,19 @@ public class HudButtonListener : MonoBehaviour {
 	{
 		notificationLabel.gameObject.SetActive(true);
 		notificationLabel.text = text;
-		// Scales the label up, then hides it on completion; ignoretimescale lets it animate while
-		// the game is paused.
+		// Scales the label up, then shrinks and hides it a second later; ignoretimescale lets it
+		// animate while the game is paused.
 		iTween.ScaleTo(notificationLabel.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", animationDuration,"oncomplete","hideNotificationLabel","oncompletetarget",gameObject,"ignoretimescale",true));
 		
 	}
 	//To hide notification while playing game
 	public void hideNotificationLabel()
 	{
-		iTween.ScaleTo(notificationLabel.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.2f,"ignoretimescale",true,"delay",1.0f));
+		iTween.ScaleTo(notificationLabel.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.2f,"ignoretimescale",true,"delay",1.0f,"oncomplete","deactivateNotificationLabel","oncompletetarget",gameObject));
+	}
+	//Deactivates the notification once it has shrunk
+	void deactivateNotificationLabel()
+	{
 		notificationLabel.gameObject.SetActive(false);
 	}
 	public void sprintButtonPressed()

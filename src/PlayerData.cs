@@ -34,7 +34,7 @@ public class PlayerData : MonoBehaviour
 			if (File.Exists (Application.persistentDataPath
 					        + "/playerData.dat")) {
 				BinaryFormatter bf = new BinaryFormatter ();
-				FileStream file = File.Open (Application.persistentDataPath
+				using FileStream file = File.Open (Application.persistentDataPath
 						+ "/playerData.dat", FileMode.Open);
 				GameConstants.wcPlayingTeams = (ArrayList)bf.Deserialize(file);
 					

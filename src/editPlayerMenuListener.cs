@@ -220,8 +220,8 @@ public class editPlayerMenuListener : MonoBehaviour
     }
 
     /// <summary>
-    /// Keeps the last clicked item unless reset was pressed; with no click (buttonNumber 0) the
-    /// saved values stay as they were.
+    /// Keeps the last clicked item unless reset was pressed after it; with no click (buttonNumber 0)
+    /// the saved values stay as they were.
     /// </summary>
     public void backButtonClicked()
     {
@@ -285,6 +285,7 @@ public class editPlayerMenuListener : MonoBehaviour
     public void ItemButtonClicked(GameObject buttonClicked)
     {
         buttonNumber = int.Parse(buttonClicked.name);
+        isResetButtonClicked = false;
         if (customMenuState == customPlayerMenuState.BEARD_MENU)
         {
             // Price arrays are read with buttonNumber - 1 here but filled from index buttonNumber
@@ -344,11 +345,12 @@ public class editPlayerMenuListener : MonoBehaviour
 
     /// <summary>
     /// Destroy takes effect at frame end, so the new player is created 0.1 s later, after the old
-    /// one has gone.
+    /// one has gone; a click before then moves that rebuild on instead of adding a second one.
     /// </summary>
     private void reInstantiatePlayer()
     {
         Destroy(GameObject.FindGameObjectWithTag("MyPlayer"));
+        CancelInvoke("instantiatePlayer");
         Invoke("instantiatePlayer", 0.1f);
     }
 

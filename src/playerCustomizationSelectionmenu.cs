@@ -15,8 +15,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
     public UISprite team1Logo;
     private string[] arrayOfTeamLogo;
     /// <summary>
-    /// One counter is shared by the shirt, shoes and skin controls, so stepping one moves on from
-    /// the value last set by another.
+    /// Working value of the shirt, shoes and skin controls; each click starts from the saved
+    /// number of its own item.
     /// </summary>
     private int number = 1;
 
@@ -197,6 +197,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
     public void shirtUpButtonClick()
     {
         // Cycles 1 to 5, wrapping at both ends, e.g. 5 goes to 1 and 1 goes down to 5.
+        number = GameConstants.loadPlayerShirt();
         number++;
         if (number > 5)
         {
@@ -208,6 +209,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 
     public void shirtDownButtonClick()
     {
+        number = GameConstants.loadPlayerShirt();
         number--;
         if (number < 1)
         {
@@ -219,6 +221,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 
     public void shoesUpButtonClick()
     {
+        number = GameConstants.loadPlayerShoes();
         number++;
         if (number > 5)
         {
@@ -230,6 +233,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
     
     public void shoesDownButtonClick()
     {
+        number = GameConstants.loadPlayerShoes();
         number--;
         if (number < 1)
         {
@@ -241,6 +245,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 
     public void skinUpButtonClick()
     {
+        number = GameConstants.loadPlayerSkin();
         number++;
         if (number > 5)
         {
@@ -252,6 +257,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 
     public void skinDownButtonClick()
     {
+        number = GameConstants.loadPlayerSkin();
         number--;
         if (number < 1)
         {

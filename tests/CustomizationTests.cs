@@ -39,14 +39,17 @@ public class CustomizationTests : SceneTest
 	}
 
 	[Fact]
-	public void ShirtCyclesFromFiveToOneAndBack()
+	public void ShirtAndSkinStepOnFromTheirOwnSavedNumbersAndWrap()
 	{
+		GameConstants.savePlayerShirt(4);
 		playerCustomizationSelectionmenu menu = openMenu();
-		for (int i = 0; i < 4; i++) menu.shirtUpButtonClick();
+		menu.shirtUpButtonClick();
 		Assert.Equal("Shirt_5", menu.playerShirt.mainTexture.name);
 		menu.shirtUpButtonClick();
 		Assert.Equal("Shirt_1", menu.playerShirt.mainTexture.name);
 		Assert.Equal(1, GameConstants.loadPlayerShirt());
+		menu.skinUpButtonClick();
+		Assert.Equal(2, GameConstants.loadPlayerSkin());
 		menu.shirtDownButtonClick();
 		Assert.Equal(5, GameConstants.loadPlayerShirt());
 	}

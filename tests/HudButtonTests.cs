@@ -91,7 +91,7 @@ public class HudButtonTests : SceneTest
 		GameObject notification = Scenes.named("Notification");
 		Assert.True(notification.activeSelf);
 		Assert.Equal("Goal!", notification.GetComponent<UILabel>().text);
-		run(1.1f);
+		run(2.3f);
 		Assert.False(notification.activeSelf);
 
 		buttons.showReplayButton();

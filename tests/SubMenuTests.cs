@@ -119,4 +119,14 @@ public class SubMenuTests : SceneTest
 		menu.backButtonClicked();
 		Assert.Equal("", GameConstants.getBeard());
 	}
+
+	[Fact]
+	public void AnItemPickedAfterResetIsKeptOnBack()
+	{
+		editPlayerMenuListener menu = open(editPlayerMenuListener.customPlayerMenuState.BEARD_MENU);
+		menu.defaultResetButtonClicked();
+		click(menu, 3);
+		menu.backButtonClicked();
+		Assert.Equal("Beard_3", GameConstants.getBeard());
+	}
 }

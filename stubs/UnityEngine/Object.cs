@@ -158,6 +158,12 @@ namespace UnityEngine
 			Host.later(this, Time.clock + time, methodName, null);
 		}
 
+		/// <summary>Drops this behaviour's pending Invokes of the method.</summary>
+		public void CancelInvoke(string methodName)
+		{
+			Host.cancel(this, methodName);
+		}
+
 		public void StartCoroutine(string methodName, object value)
 		{
 			Host.resume(this, (System.Collections.IEnumerator)Host.call(this, methodName, value));
