@@ -95,21 +95,21 @@ public class Camera_Script : MonoBehaviour
 			}
 			if(coregame.GetState() == CoreGame.InGameState.CORNER_CHASING ||coregame.GetState()==CoreGame.InGameState.CORNER_DOING)
 			{
-				GameObject zkTarget2 = coregame.candidateToThrowIn;
-				if(zkTarget2)
+				GameObject taker = coregame.candidateToThrowIn;
+				if(taker)
 				{
 					// Corner and throw-in framing sits behind and above the taker along its
 					// forward axis, a closer 6.5/2.3 for corners and 10/3 for throw-ins.
-					transform.position = zkTarget2.transform.position - zkTarget2.transform.forward * 6.5f + zkTarget2.transform.up * 2.3f;
+					transform.position = taker.transform.position - taker.transform.forward * 6.5f + taker.transform.up * 2.3f;
 					transform.LookAt(target);
 				}
 			}
 			if(coregame.GetState() == CoreGame.InGameState.THROW_IN_CHASING ||coregame.GetState()==CoreGame.InGameState.THROW_IN_DOING)
 			{
-				GameObject zkTarget2 = coregame.candidateToThrowIn;
-				if(zkTarget2)
+				GameObject taker = coregame.candidateToThrowIn;
+				if(taker)
 				{
-					transform.position = zkTarget2.transform.position - zkTarget2.transform.forward * 10.0f + zkTarget2.transform.up * 3.0f;
+					transform.position = taker.transform.position - taker.transform.forward * 10.0f + taker.transform.up * 3.0f;
 					transform.LookAt(target);
 				}
 			}
@@ -161,10 +161,10 @@ public class Camera_Script : MonoBehaviour
 				GameObject target = ball.owner;
 				if (target)
 				{
-					Vector3 zkCameraPosition = target.transform.position - target.transform.forward * 15.0f + target.transform.up * 4.0f;
+					Vector3 goalKickPosition = target.transform.position - target.transform.forward * 15.0f + target.transform.up * 4.0f;
 					// A 0.75 lerp per frame reaches 15 back and 4 up from the owner within a few
 					// frames.
-					transform.position = Vector3.Lerp(transform.position, zkCameraPosition, 0.75f);
+					transform.position = Vector3.Lerp(transform.position, goalKickPosition, 0.75f);
 					transform.LookAt(this.target);
 				}
 			}
