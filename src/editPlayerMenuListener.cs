@@ -68,7 +68,7 @@ public class editPlayerMenuListener : MonoBehaviour
         SHORTS_MENU,
         TATTOO_MENU
     }
-    private GameObject homeButton;
+    private GameObject header;
 
 	// Use this for initialization
 	void Start () 
@@ -78,8 +78,8 @@ public class editPlayerMenuListener : MonoBehaviour
 		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
         state = PostMenuState.TRUE;
         buyButtonWidget.SetActive(false);
-        homeButton = GameObject.FindGameObjectWithTag("Header");
-        homeButton.GetComponent<HeaderMenuListener>().disableHomeButton();
+        header = GameObject.FindGameObjectWithTag("Header");
+        header.GetComponent<HeaderMenuListener>().disableHomeButton();
         // These snapshots are what cancelButtonClicked writes back, so they must be taken before
         // any item click changes the saved values.
         beard = GameConstants.getBeard();
@@ -264,7 +264,7 @@ public class editPlayerMenuListener : MonoBehaviour
         // and run the cancel path.
         isCancelButtonClicked = true;
         Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-        homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+        header.GetComponent<HeaderMenuListener>().enableHomeButton();
         Destroy(transform.root.gameObject);
     }
 
@@ -413,7 +413,7 @@ public class editPlayerMenuListener : MonoBehaviour
     void exitButtonClicked()
     {
         Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-        homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+        header.GetComponent<HeaderMenuListener>().enableHomeButton();
         Destroy(transform.root.gameObject);
     }
 
