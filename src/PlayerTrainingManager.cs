@@ -37,7 +37,7 @@ public class PlayerTrainingManager : MonoBehaviour {
 		}
 		
 		goalCube = GameObject.FindGameObjectWithTag("goalCube");
-		ball = (GameObject.FindGameObjectWithTag("Ball").GetComponent("Ball") as Ball);
+		ball = GameObject.FindGameObjectWithTag("Ball").GetComponent<Ball>();
 		
 	}
 	

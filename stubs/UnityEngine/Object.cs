@@ -101,11 +101,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			return components.Find(c => c.GetType().Name == type);
-		}
-
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToArray())
@@ -128,7 +123,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 	}
 
 	public class Behaviour : Component
